@@ -1,0 +1,7 @@
+using System;
+
+[Serializable]
+public class Game
+{
+	public static string level_name;
+}

@@ -1,0 +1,7 @@
+using System;
+
+[Serializable]
+public class GameVars
+{
+	public static bool isLoggedIn;
+}
