@@ -70,7 +70,7 @@ namespace UnityEngine
 		public float x, y, width, height;
 		public Rect(float x, float y, float width, float height) { this.x = x; this.y = y; this.width = width; this.height = height; }
 		public bool Contains(Vector2 p) => p.x >= x && p.x < x + width && p.y >= y && p.y < y + height;
-		public override string ToString() => $"({x}, {y}, {width}, {height})";
+		public override string ToString() => $"({x:0.##}, {y:0.##}, {width:0.##}, {height:0.##})";
 	}
 
 	public static class Mathf
