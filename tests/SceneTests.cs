@@ -78,7 +78,8 @@ public class SceneTests
 	[Fact]
 	public void ConsentStartsAdsAndTriesSignInOnce()
 	{
-		Assert.Equal(consented + "sign-in failed\n" + consented, run("\nacceptPolicy\nacceptPolicy\n", "menu").Replace("draw menu (0, 0, 1280, 800)\n", ""));
+		const string shown = "draw menu (0, 0, 1280, 800)\n";
+		Assert.Equal(consented + "sign-in failed\n" + shown + consented + shown, run("\nacceptPolicy\nacceptPolicy\n", "menu"));
 		Assert.Equal(consented, run("", "menu"));
 	}
 
