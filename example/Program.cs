@@ -13,7 +13,7 @@ GUITexture pad(float x, float y) => new GUITexture { pixelInset = new Rect(x, y,
 cameraRotation camera = null;
 MonoBehaviour[] scripts;
 if (scene == "menu")
-	scripts = new[] { new mainMenuScript { mainTexture = texture("menu"), startGameBtn = texture("start"), rateGameBtn = texture("rate"), signInBtn = texture("signIn"), leaderBoardBtn = texture("leaderboard"), gui = new GUIStyle(), textHolder = new GameObject { name = "policy text" } } };
+	scripts = new[] { new mainMenuScript { mainTexture = texture("menu"), startGameBtn = texture("start"), rateGameBtn = texture("rate"), leaderBoardBtn = texture("leaderboard"), gui = new GUIStyle(), textHolder = new GameObject { name = "policy text" } } };
 else if (scene == "loading" && args.Length > 1)
 {
 	Game.level_name = args[1];

@@ -31,7 +31,7 @@ public class loadingScript : MonoBehaviour
 			progress = async.progress;
 			// The bar's y of 1230 and height of 50 are reference units, so it ends at the 1280
 			// bottom edge.
-			GUI.DrawTexture(new Rect(0, 1230, Screen.width * Mathf.Clamp01(progress), 50), progressBar);
+			GUI.DrawTexture(new Rect(0, 1230, originalWidth * Mathf.Clamp01(progress), 50), progressBar);
 		}
 	}
 }

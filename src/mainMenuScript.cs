@@ -58,7 +58,7 @@ public class mainMenuScript : MonoBehaviour
 		Matrix4x4 svMat = GUI.matrix;
 		GUI.matrix = Matrix4x4.TRS (Vector3.zero, Quaternion.identity, scale);
 		if (showInterface) {
-			GUI.DrawTexture(new Rect(0, 0, Screen.width, Screen.height), mainTexture);
+			GUI.DrawTexture(new Rect(0, 0, originalWidth, originalHeight), mainTexture);
 			// The centre of the 1280 width is 640, so the start button ends 20 units left of it
 			// and the rate button starts 20 right.
 			if (GUI.Button (new Rect ((640-startGameBtn.width-20), 635, startGameBtn.width, startGameBtn.height), startGameBtn, gui)) {

@@ -58,7 +58,6 @@ namespace UnityEngine
 		}
 	}
 
-	// Keeps only the scale, all that the GUI here applies.
 	public struct Matrix4x4
 	{
 		public Vector3 scale;
@@ -121,8 +120,8 @@ namespace UnityEngine
 	public static class GUI
 	{
 		public static Matrix4x4 matrix = Matrix4x4.TRS(Vector3.zero, Quaternion.identity, new Vector3(1, 1, 1));
-		public static void DrawTexture(Rect position, Texture2D image) { Console.WriteLine($"draw {image.name} {position}"); }
-		// A touch that began this frame; touches count from the bottom, GUI rows from the top.
+		public static void DrawTexture(Rect position, Texture2D image) { Vector3 s = matrix.scale; Console.WriteLine($"draw {image.name} {new Rect(position.x * s.x, position.y * s.y, position.width * s.x, position.height * s.y)}"); }
+		// Touches count from the bottom, GUI rows from the top.
 		public static bool Button(Rect position, Texture2D image, GUIStyle style) =>
 			Input.touches.Any(t => t.phase == TouchPhase.Began && position.Contains(new Vector2(t.position.x / matrix.scale.x, (Screen.height - t.position.y) / matrix.scale.y)));
 	}

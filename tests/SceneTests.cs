@@ -69,10 +69,10 @@ public class SceneTests
 	[Fact]
 	public void LoadingScreenLoadsPickedLevelAndFillsBar()
 	{
-		string[] lines = run(new string('\n', 12), "loading", "farm").Split('\n');
+		string[] lines = run(new string('\n', 12), "loading", "farm", "400", "640").Split('\n');
 		Assert.Equal("loading level farm", lines[0]);
-		Assert.Equal(new[] { "draw loading (0, 0, 800, 1280)", "draw bar (0, 1230, 400, 50)" }, lines[9..11]);
-		Assert.Equal("draw bar (0, 1230, 800, 50)", lines[24]);
+		Assert.Equal(new[] { "draw loading (0, 0, 400, 640)", "draw bar (0, 615, 200, 25)" }, lines[9..11]);
+		Assert.Equal("draw bar (0, 615, 400, 25)", lines[24]);
 	}
 
 	[Fact]
